@@ -3,6 +3,23 @@
 namespace SMServiceLib
 {
     /// <summary>
+    /// The service's outgoing event interface. Its id is the one that the provider's Init looks up.
+    /// </summary>
+    [System.Runtime.InteropServices.ComImport, 
+        System.Runtime.InteropServices.Guid("6ED29917-B6CF-40AC-8423-9CE2C151EE4B"), 
+        System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)
+    ]
+    public interface _ISecManEvents
+    {
+    }
+    /// <summary>
+    /// Names the source interface and the provider through which the runtime reaches its events.
+    /// </summary>
+    [System.Runtime.InteropServices.ComEventInterface(typeof(SMServiceLib._ISecManEvents), typeof(SMServiceLib._ISecManEvents_EventProvider))]
+    public interface _ISecManEvents_Event
+    {
+    }
+    /// <summary>
     /// Holds the cookie from the connection point that an event subscription needs to be undone. It
     /// stays 0 until a subscription is made.
     /// </summary>
@@ -58,6 +75,31 @@ namespace SMServiceLib
             System.GC.SuppressFinalize(this);
         }
 
+        /// <summary>
+        /// Undoes every subscription and lets go of the connection point. Before Init has run
+        /// there is nothing to undo.
+        /// </summary>
+        private void Finalize()
+        {
+            if (m_ConnectionPoint == null)
+                return;
+            foreach (_ISecManEvents_SinkHelper helper in m_aEventSinkHelpers)
+                m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+            System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+            m_ConnectionPoint = null;
+        }
+
+    }
+    [System.Runtime.InteropServices.ComImport, 
+        System.Runtime.InteropServices.Guid("02376D58-F8DC-45EA-8EBC-A1890772002F"), 
+        System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)
+    ]
+    public interface _ILicenseInterfaceEvents
+    {
+    }
+    [System.Runtime.InteropServices.ComEventInterface(typeof(SMServiceLib._ILicenseInterfaceEvents), typeof(SMServiceLib._ILicenseInterfaceEvents_EventProvider))]
+    public interface _ILicenseInterfaceEvents_Event
+    {
     }
     [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
     [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
@@ -100,6 +142,20 @@ namespace SMServiceLib
         {
             this.Finalize();
             System.GC.SuppressFinalize(this);
+        }
+
+        /// <summary>
+        /// Undoes every subscription and lets go of the connection point. Before Init has run
+        /// there is nothing to undo.
+        /// </summary>
+        private void Finalize()
+        {
+            if (m_ConnectionPoint == null)
+                return;
+            foreach (_ILicenseInterfaceEvents_SinkHelper helper in m_aEventSinkHelpers)
+                m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+            System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+            m_ConnectionPoint = null;
         }
 
     }
@@ -196,6 +252,16 @@ namespace SMServiceLib
             [System.Runtime.InteropServices.In, System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPArray, SizeConst=9)] byte[] dongle_id, 
             [System.Runtime.InteropServices.In] uint productID);
     }
+    /// <summary>
+    /// What a caller creates with new LicenseInterface(): the runtime makes a LicenseInterfaceClass.
+    /// </summary>
+    [System.Runtime.InteropServices.ComImport, 
+        System.Runtime.InteropServices.Guid("370BB6D0-E956-48BF-9C55-1A92BEF010BB"), 
+        System.Runtime.InteropServices.CoClass(typeof(SMServiceLib.LicenseInterfaceClass))
+    ]
+    public interface LicenseInterface : ILicenseInterface, _ILicenseInterfaceEvents_Event
+    {
+    }
 
     /// <summary>
     /// Pack=1 keeps the 512-byte block free of padding, so the native size is exactly 512.
@@ -222,6 +288,16 @@ namespace SMServiceLib
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         int get_AllLicenseData(out uint bytes, [System.Runtime.InteropServices.Out] System.IntPtr license_data);
+    }
+    /// <summary>
+    /// What a caller creates with new SecMan(): the runtime makes a SecManClass.
+    /// </summary>
+    [System.Runtime.InteropServices.ComImport, 
+        System.Runtime.InteropServices.Guid("430146E0-EA92-4BA6-BD9B-D4F6CE2A14D9"), 
+        System.Runtime.InteropServices.CoClass(typeof(SMServiceLib.SecManClass))
+    ]
+    public interface SecMan : ISecMan, _ISecManEvents_Event
+    {
     }
     /// <summary>
     /// The extern members have no managed body. The runtime forwards each call to the COM object
