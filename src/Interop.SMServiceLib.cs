@@ -50,10 +50,9 @@ namespace SMServiceLib
 
         private void Init()
         {
-            // These bytes form the interface id of the outgoing event interface.
-            // FindConnectionPoint fails if they do not match an interface the COM object exposes.
-            System.Guid guidCP = new System.Guid(new byte[] { 0x17, 0x99, 0xd2, 0x6e, 0xcf, 0xb6, 0xac, 0x40,
-                                                              0x84, 0x23, 0x9c, 0xe2, 0xc1, 0x51, 0xee, 0x4b });
+            // The interface id of the outgoing event interface.
+            // FindConnectionPoint fails if it does not match an interface the COM object exposes.
+            System.Guid guidCP = typeof(SMServiceLib._ISecManEvents).GUID;
             m_ConnectionPointContainer.FindConnectionPoint(ref guidCP, out m_ConnectionPoint);
             // The connection point, and with it the helper list, exists only after Init has run.
             m_aEventSinkHelpers = new System.Collections.ArrayList();
@@ -124,8 +123,7 @@ namespace SMServiceLib
         {
             // Interface id of the license event interface. It must match the source interface that
             // the COM class declares.
-            System.Guid guidCP = new System.Guid(new byte[] { 0x58, 0x6d, 0x37, 0x02, 0xdc, 0xf8, 0xea, 0x45,
-                                                              0x8e, 0xbc, 0xa1, 0x89, 0x07, 0x72, 0x00, 0x2f });
+            System.Guid guidCP = typeof(SMServiceLib._ILicenseInterfaceEvents).GUID;
             m_ConnectionPointContainer.FindConnectionPoint(ref guidCP, out m_ConnectionPoint);
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
